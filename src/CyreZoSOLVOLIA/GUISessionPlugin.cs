@@ -340,6 +340,8 @@ namespace CyreZo
                             this.fillSMSSessionData(1, (int)argument1);
                             if (frmUsageReport != null)
                                 frmUsageReport.RefershSMSReport();
+                            if (frmConnectivityOptions != null)
+                                frmConnectivityOptions.RefreshSMS();
                         }
                         else if (code == 50408)
                         {
@@ -600,6 +602,7 @@ namespace CyreZo
                     imgButtonSessionReport.Font = ActiveSkin.FONTS_DATA;
                     imgButtonSessionReport.AutoSize = true;
                     imgButtonSessionReport.Enabled = false;
+                    ChangeConnectionState += delegate(bool connected) { imgButtonSessionReport.Enabled = connected; };
                     GUIFuncLib.initToolbarImgButton(imgButtonSessionReport);
                     buttons.Add(imgButtonSessionReport);
                 }

@@ -284,7 +284,7 @@ namespace CyreZo
 				writer.WriteLine(",,Volume (MB),Duration (hh:mm:ss),,Volume (MB),Duration (hh:mm:ss),,Volume (MB/Packet),Duration (hh:mm:ss)");
 				writer.WriteLine(",");
 				
-				bool logOnOff = false;	
+				bool logOnOff = GUISessionDataHelper.IsOpen;	
 				try
 				{
 					if (!logOnOff)

@@ -1,0 +1,9 @@
+namespace CyreZo
+{
+    /// <summary>
+    /// The project's grid, an UltraGrid.
+    /// </summary>
+    public class ZMAdvanceDataGrid : Infragistics.Win.UltraWinGrid.UltraGrid
+    {
+    }
+}
