@@ -125,7 +125,7 @@ namespace CyreZo.Tests
 
                 FlexBar bars = Ui.Get<FlexBar>(report, "flexBarUsage");
                 Assert.Equal(new[] { "CELLULAR", "WLAN" }, bars.Bars.Select(bar => bar.LeftItemText));
-                Assert.Equal("2 MB", bars.Bars[1].Label);
+                Assert.Equal(new[] { "2 MB", "2 MB" }, bars.Bars.Select(bar => bar.Label));
                 DataGridView grid = Ui.Get<ZMAdvanceDataGrid>(report, "zmdgDetails").Controls.OfType<DataGridView>().Single();
                 Assert.Equal(new[] { "Connection Type", "Service Provider", "Number of Connections" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
                 Assert.Equal(new[] { "WLAN HotSpot 1", "CELLULAR CyreNet 1", "CELLULAR CyreNet 1" },

@@ -45,14 +45,14 @@ namespace CyreZo
         }
 
         /// <summary>
-        /// Repairs the network connection: renews the IP address and empties the DNS cache
-        /// with the system's own tools.
+        /// Repairs the network connection: renews the IP address (and, on Windows, empties the
+        /// DNS cache) with the system's own tools.
         /// </summary>
         public static void RepairNetworkConnection()
         {
             string[][] commands = Environment.OSVersion.Platform == PlatformID.Win32NT
                 ? new string[][] { new string[] { "ipconfig", "/renew" }, new string[] { "ipconfig", "/flushdns" } }
-                : new string[][] { new string[] { "dhclient", "-r" }, new string[] { "dhclient", "" } };
+                : new string[][] { new string[] { "dhclient", "" } };
             foreach (string[] command in commands)
                 Process.Start(command[0], command[1]).WaitForExit();
         }

@@ -1,6 +1,7 @@
 // Stand-in for the CyreZo client's application data (AppDataHandler): the critical details
-// (edition, activation, user) kept in CriticalData.xml beside the program, and the profiles
-// manager, which keeps each profile as an XML file under Profiles/ beside the program.
+// (edition, activation, user), written to CriticalData.xml beside the program when updated, and
+// the profiles manager, which keeps each profile as an XML file under Profiles/ beside the program.
+// It starts as the standard edition, not activated.
 using System;
 using System.IO;
 using System.Xml.Serialization;
@@ -20,12 +21,7 @@ namespace CyreZo
             get
             {
                 if (instance == null)
-                {
                     instance = new AppDataHandler();
-                    if (File.Exists(criticalDataFile))
-                        using (StreamReader reader = new StreamReader(criticalDataFile))
-                            instance.CriticalDetails = (global::AppDataHandler.CriticalDetails)new XmlSerializer(typeof(global::AppDataHandler.CriticalDetails)).Deserialize(reader);
-                }
                 return instance;
             }
         }

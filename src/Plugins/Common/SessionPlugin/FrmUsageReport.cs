@@ -1074,7 +1074,7 @@ namespace CyreZo
                                 nValue = -1 * nValue;
 						}
 						else
-							label = guiSessionPlugin.getDataVolumeInUnit(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), out nValue);
+							label = guiSessionPlugin.getDataVolumeInUnit(Convert.ToDecimal(dr["tottraffic"]), out nValue);
                
 					}
 					else if (dr["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.Bytes))
