@@ -115,9 +115,9 @@ namespace CyreZo.Tests
             {
                 Db.Execute("delete from tblSessionLogs");
                 Db.Execute("delete from tblSMSdata");
-                Db.Session(NetworkType.WLAN, "HotSpot", DateTime.Today, 1024, 1024);
-                Db.Session(NetworkType.GPRS, "CyreNet", DateTime.Today, 512, 512);
-                Db.Session(NetworkType.UMTS, "CyreNet", DateTime.Today, 0, 1024);
+                Db.Session(NetworkType.WLAN, "HotSpot", DateTime.Today, 2048, 2048);
+                Db.Session(NetworkType.GPRS, "CyreNet", DateTime.Today, 200, 100);
+                Db.Session(NetworkType.UMTS, "CyreNet", DateTime.Today, 0, 127);
                 Db.Execute("insert into tblSMSdata values (?, 1, 3)", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 Db.Execute("insert into tblSMSdata values (?, 2, 1)", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
@@ -125,7 +125,8 @@ namespace CyreZo.Tests
 
                 FlexBar bars = Ui.Get<FlexBar>(report, "flexBarUsage");
                 Assert.Equal(new[] { "CELLULAR", "WLAN" }, bars.Bars.Select(bar => bar.LeftItemText));
-                Assert.Equal(new[] { "2 MB", "2 MB" }, bars.Bars.Select(bar => bar.Label));
+                Assert.Equal(new[] { "427 KB", "4 MB" }, bars.Bars.Select(bar => bar.Label));
+                Assert.True(bars.Bars[1].Value > bars.Bars[0].Value);
                 DataGridView grid = Ui.Get<ZMAdvanceDataGrid>(report, "zmdgDetails").Controls.OfType<DataGridView>().Single();
                 Assert.Equal(new[] { "Connection Type", "Service Provider", "Number of Connections" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
                 Assert.Equal(new[] { "WLAN HotSpot 1", "CELLULAR CyreNet 1", "CELLULAR CyreNet 1" },

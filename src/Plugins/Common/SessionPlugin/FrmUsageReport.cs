@@ -1074,7 +1074,10 @@ namespace CyreZo
                                 nValue = -1 * nValue;
 						}
 						else
+						{
 							label = guiSessionPlugin.getDataVolumeInUnit(Convert.ToDecimal(dr["tottraffic"]), out nValue);
+							nValue = (float)Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), 2);
+						}
                
 					}
 					else if (dr["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.Bytes))
