@@ -24,7 +24,7 @@ namespace CyreZo.Tests
                 FakeHost other = new FakeHost();
                 Plugin.Instance.SetControllerRef(other);
                 Plugin.Instance.UnloadMenus();
-                Assert.Equal(3, other.SubscribedEvents);
+                Assert.Equal(0, other.SubscribedEvents);
                 Plugin.Host.ForgetSubscribers();
                 Plugin.Instance.SetControllerRef(Plugin.Host);
                 Assert.Equal(10, Plugin.Host.SubscribedEvents);
@@ -145,6 +145,7 @@ namespace CyreZo.Tests
             {
                 Db.Execute("delete from tblSessionLogs");
                 Db.Session(NetworkType.WLAN, "HotSpot", DateTime.Today, 1024, 2048);
+                Db.Session(NetworkType.WLAN, "HotSpot", DateTime.Today.AddMonths(-1), 512, 512);
                 string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 Directory.CreateDirectory(desktop);
                 File.Delete(Path.Combine(desktop, "UsageReport.csv"));
@@ -156,7 +157,11 @@ namespace CyreZo.Tests
                 string[] lines = File.ReadAllLines(Path.Combine(desktop, "UsageReport.csv"));
                 Assert.Equal("User Name ," + Environment.UserName, lines[1]);
                 Assert.Equal("Report Date ," + DateTime.Now.ToShortDateString(), lines[2]);
-                Assert.Equal("WLAN,,3 MB,01:00:00,,,,,,", lines.Last());
+                string yearToDate = DateTime.Today.Month == 1 ? "3 MB,01:00:00" : "4 MB,02:00:00";
+                Assert.Equal("WLAN,,3 MB,01:00:00,,1 MB,01:00:00,," + yearToDate, lines.Last());
+
+                using (new FileStream(Path.Combine(desktop, "UsageReport.csv"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    Assert.Null(Ui.Message(delegate { Ui.Click(report, "imgButtonExporttocsv"); }));
             });
         }
 

@@ -26,6 +26,7 @@ namespace CyreZo
     {
         public MDIClientForm()
         {
+            ResizeRedraw = true;
             MdiClientFormShape = MDIClientFormShape.Default;
             MdiCaptionProperty = MDIClientCaptionProperty.StaticDefault;
             ClientRegionColor = Color.White;

@@ -238,6 +238,9 @@ namespace CyreZo
                     sessionPluginController.ToolbarInitialized -= new ToolbarInitDelegate(OnToolbarInitialized);
                     sessionPluginController.ToolbarButtonStateChanged -= new ToolbarStateChangeDelegate(OnToolbarButtonStateChanged);
                     sessionPluginController.ConnectionStateChanged -= new StateChangedDelegate(OnConnectionStateChanged);
+                    sessionPluginController.GUIEventOccurred -= new GUIEventDelegate(OnGUIEventOccurred);
+                    sessionPluginController.ConnectionErrorOccurred -= new ConnectErrorDelegate(OnConnectionErrorOccurred);
+                    sessionPluginController.NetworkEventOccurred -= new NetworkSpecDelegate(OnNetworkEventOccurred);
                 }
                 if (sessionGUIPluginMenus != null)
                     sessionGUIPluginMenus[0].PluginMenu.Click -= new EventHandler(this.OnSessionReportClicked);
@@ -392,12 +395,12 @@ namespace CyreZo
             {
                 if (dataVolumeKB < INT_KB_DIV)
                     strDataVolume = decimal.Round(dataVolumeKB, 2).ToString() + " " + ActiveLang.getString(Common.KB);
-                else if (dataVolumeKB >= INT_KB_DIV && dataVolumeKB < 10488576)
+                else if (dataVolumeKB >= INT_KB_DIV && dataVolumeKB < 1048576)
                 {
                     dataVolumeKB = dataVolumeKB / INT_KB_DIV;
                     strDataVolume = decimal.Round(dataVolumeKB, 2).ToString() + " " + ActiveLang.getString(Common.MB);
                 }
-                else if (dataVolumeKB >= 10488576)
+                else if (dataVolumeKB >= 1048576)
                 {
                     dataVolumeKB = dataVolumeKB / (INT_KB_DIV * INT_KB_DIV);
                     strDataVolume = decimal.Round(dataVolumeKB, 2).ToString() + " " + ActiveLang.getString(Common.GB);
@@ -421,13 +424,13 @@ namespace CyreZo
                     dataVolumeF = (float)decimal.Round(dataVolumeKB, 2);
                     strDataVolume = decimal.Round(dataVolumeKB, 2).ToString() + " " + ActiveLang.getString(Common.KB);
                 }
-                else if (dataVolumeKB >= INT_KB_DIV && dataVolumeKB < 10488576)
+                else if (dataVolumeKB >= INT_KB_DIV && dataVolumeKB < 1048576)
                 {
                     dataVolumeKB = dataVolumeKB / INT_KB_DIV;
                     dataVolumeF = (float)decimal.Round(dataVolumeKB, 2);
                     strDataVolume = decimal.Round(dataVolumeKB, 2).ToString() + " " + ActiveLang.getString(Common.MB);
                 }
-                else if (dataVolumeKB >= 10488576)
+                else if (dataVolumeKB >= 1048576)
                 {
                     dataVolumeKB = dataVolumeKB / (INT_KB_DIV * INT_KB_DIV);
                     dataVolumeF = (float)decimal.Round(dataVolumeKB, 2);
@@ -833,12 +836,15 @@ namespace CyreZo
                 if (!dbOpen)
                     GUISessionDataHelper.Open("Microsoft.Jet.OLEDB.4.0", "Admin", "", "", "ReadWrite");
                 dataHelper.UpdateSMSInfo(action, count);
-                if (!dbOpen)
-                    GUISessionDataHelper.Close();
             }
             catch (Exception ex)
             {
                 ActiveBugsHandler.Log(ex, "CyreZo");
+            }
+            finally
+            {
+                if (!dbOpen)
+                    GUISessionDataHelper.Close();
             }
         }
         internal bool isPluginAvailable(int pluginCode)

@@ -54,7 +54,8 @@ namespace CyreZo
                 ? new string[][] { new string[] { "ipconfig", "/renew" }, new string[] { "ipconfig", "/flushdns" } }
                 : new string[][] { new string[] { "dhclient", "" } };
             foreach (string[] command in commands)
-                Process.Start(command[0], command[1]).WaitForExit();
+                using (Process process = Process.Start(command[0], command[1]))
+                    process.WaitForExit();
         }
     }
 }

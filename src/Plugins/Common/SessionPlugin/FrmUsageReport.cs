@@ -181,14 +181,16 @@ namespace CyreZo
                     GUIFuncLib.ActiveBugsHandler.Log(e, "CyreZo");
                 }
 
-                if (!logOnOff)
-                    GUISessionDataHelper.Close();
-
             }
             catch (Exception e)
             {
 
                 GUIFuncLib.ActiveBugsHandler.Log(e, "CyreZo");
+            }
+            finally
+            {
+                if (!logOnOff)
+                    GUISessionDataHelper.Close();
             }
             imgButtonCurrentmonth.Enabled = false;
             imgButtonPreviousmonth.Enabled = true;
@@ -267,6 +269,7 @@ namespace CyreZo
 			string fileName = "";
 			int i = 0, index = 0;
 			int usage;
+			System.IO.StreamWriter writer = null;
 			try
 			{
 				i = index = 0;
@@ -274,7 +277,7 @@ namespace CyreZo
 
 				System.IO.DirectoryInfo dirInfo = new System.IO.DirectoryInfo(Environment.GetFolderPath(folder));
 				fileName = System.IO.Path.Combine(dirInfo.FullName, "UsageReport.csv");
-				System.IO.StreamWriter writer = new System.IO.StreamWriter(fileName);
+				writer = new System.IO.StreamWriter(fileName);
 
 				writer.WriteLine("Usage Report");
 				writer.WriteLine("User Name ," + GUIFuncLib.DataHandler.CriticalDetails.UserSecurityDetails.UserLoginID);
@@ -288,6 +291,10 @@ namespace CyreZo
 				try
 				{
 					if (!logOnOff)
+						GUISessionDataHelper.Open("Microsoft.Jet.OLEDB.4.0", "Admin", "", "", "ReadWrite");
+					previousDataView = GUISessionDataHelper.GetPreviousMonthData();
+					yeartoDataView = GUISessionDataHelper.GetData(new DateTime(DateTime.Now.Year, 1, 1), DateTime.Now, null);
+					if (!logOnOff)
 						GUISessionDataHelper.Close();
 				}
 				catch (Exception e)
@@ -296,16 +303,22 @@ namespace CyreZo
 				}
 
 				writer.WriteLine("All used Networks,");
-				getDataString(currentDataView, yeartoDataCellularView, writer);				
+				getDataString(currentDataView, previousDataView, yeartoDataView, writer);				
 				
 				writer.Close();
 			}
 			catch (Exception e)
 			{
 				GUIFuncLib.ActiveBugsHandler.Log(e, "CyreZo");
+				throw;
+			}
+			finally
+			{
+				if (writer != null)
+					writer.Close();
 			}
 		}
-		private void getDataString(DataView cData, DataView yData, System.IO.StreamWriter objWriter)
+		private void getDataString(DataView cData, DataView pData, DataView yData, System.IO.StreamWriter objWriter)
 		{
 			int nwType = 0;			
 			bool flag = false;
@@ -319,7 +332,9 @@ namespace CyreZo
 					volMonth = durMonth = volPre = durPre = volYear = durYear="";
 					string nwTypeStr = ((NetworkType)objNwType).ToString();
 
-					foreach (DataRow drv in cData.Table.Rows)
+					// previous month and year to date rows pass through volMonth/durMonth into their own columns; the current rows come last
+					foreach (DataView view in new DataView[] { pData, yData, cData })
+					foreach (DataRow drv in view.Table.Rows)
 						if (Convert.ToInt32(drv["network"]) == nwType)
 						{
 							flag = true;
@@ -340,6 +355,8 @@ namespace CyreZo
 							durMonth = hours.ToString().PadLeft(2, '0') + ":"
 								+ minutes.ToString().PadLeft(2, '0') + ":"
 								+ sec.ToString().PadLeft(2, '0');
+							if (view == pData) { volPre = volMonth; durPre = durMonth; volMonth = durMonth = ""; }
+							else if (view == yData) { volYear = volMonth; durYear = durMonth; volMonth = durMonth = ""; }
 						}
 
 					if (flag)
@@ -351,6 +368,7 @@ namespace CyreZo
 			catch (Exception e)
 			{
 				GUIFuncLib.ActiveBugsHandler.Log(e, "CyreZo");
+				throw;
 			}
 		}
 	
@@ -1150,7 +1168,7 @@ namespace CyreZo
 			bool logOnOff = false;	
 			try
 			{
-				if (!this.imgButtonCurrentmonth.Enabled || !this.imgButtonCurrentmonth.Enabled)
+				if (!this.imgButtonCurrentmonth.Enabled || !this.imgButtonYeartodate.Enabled)
 				{
 					logOnOff = GUISessionDataHelper.IsOpen;
 					if (!logOnOff)
@@ -1181,6 +1199,9 @@ namespace CyreZo
 							GUIFuncLib.ActiveBugsHandler.Log(e, "CyreZo");
 						}
 					}
+
+					if (!logOnOff)
+						GUISessionDataHelper.Close();
 				}
 			}
 			catch (Exception e)

@@ -199,6 +199,7 @@ namespace CyreZo
                 count = oleDbCommand.ExecuteNonQuery();
 
                 transaction.Commit();
+                transaction = null;
 
                 // get the session id
                 sqlQuery = "select max(intSessionId) from tblSessionLogs";

@@ -110,11 +110,14 @@ namespace CyreZo
 
 			// Detach the event handler
 			guiSessionPlugin.ChangeConnectionState	-= new GUISessionPlugin.SessionReortDelegate( OnChangeConnectionState ) ;
+			if ( devPlugin != null )
+				((ISwitchableNetwork) devPlugin).NetworkSwitched	-= new StateChangedDelegate( OnNetworkSwitched ) ;
 			
 			if( disposing )
 			{
 				if(components != null)
 					components.Dispose();
+				pluginTooltip.Dispose( ) ;
 			}
 
 			// Must call the base class implementation for proper clean-up
@@ -1169,13 +1172,20 @@ namespace CyreZo
 				// Discover the maximum profile order number from the available list of profiles
 				for ( int index=0; index < profileFiles.Length ; index++ )
 				{
-					// Deserialize the profile
-					Profile tempProfile	= profileManager.LoadProfile( Path.Combine( profilePath, profileFiles [ index ] ), 
-						typeof( WLANProfile ) ) ;
+					try
+					{
+						// Deserialize the profile
+						Profile tempProfile	= profileManager.LoadProfile( Path.Combine( profilePath, profileFiles [ index ] ), 
+							typeof( WLANProfile ) ) ;
 					
-					// Set the max profile order no based
-					if ( ( ( WLANProfile ) tempProfile ).ProfileOrderNo > maxOrderNo )
-						maxOrderNo	= ( ( WLANProfile ) tempProfile ).ProfileOrderNo ;
+						// Set the max profile order no based
+						if ( ( ( WLANProfile ) tempProfile ).ProfileOrderNo > maxOrderNo )
+							maxOrderNo	= ( ( WLANProfile ) tempProfile ).ProfileOrderNo ;
+					}
+					catch( Exception exp ) 
+					{
+						GUIFuncLib.ActiveBugsHandler.Log( exp, "CyreZo" ) ;
+					}
 				}
 			}
 			catch( Exception exp ) 

@@ -262,7 +262,9 @@ namespace CyreZo
 			Brush b = new SolidBrush(color); 
 			e.Graphics.DrawString(str, f, b, x, y);
 			Pen p = new Pen(GUIFuncLib.ActiveSkin.COLORS_FILL_PANEL_HEADER_BACKGROUND, 1);
-			e.Graphics.DrawLine(p, this.Left + 10, y + 25, this.Left + this.Width - 25, y + 25);		
+			e.Graphics.DrawLine(p, 10, y + 25, this.Width - 25, y + 25);		
+			b.Dispose();
+			p.Dispose();
 		}
 
 		private void UpdateLabel(Label label, string val)
