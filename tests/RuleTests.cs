@@ -21,8 +21,8 @@ namespace CyreZo.Tests
             {
                 Assert.Equal("1023.5 KB", Plugin.Instance.getDataVolumeInUnit(1023.5m));
                 Assert.Equal("1 MB", Plugin.Instance.getDataVolumeInUnit(1024m));
-                Assert.Equal("1023.99 MB", Plugin.Instance.getDataVolumeInUnit(1048565m));
-                Assert.Equal("1.5 GB", Plugin.Instance.getDataVolumeInUnit(1572864m));
+                Assert.Equal("1024.00 MB", Plugin.Instance.getDataVolumeInUnit(1048575m));
+                Assert.Equal("1 GB", Plugin.Instance.getDataVolumeInUnit(1048576m));
                 float value;
                 Assert.Equal("2.5 MB", Plugin.Instance.getDataVolumeInUnit(2560m, out value));
                 Assert.Equal(2.5f, value);
