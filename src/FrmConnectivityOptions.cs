@@ -80,7 +80,7 @@ namespace CyreZo
 			}
 
 			// Attach event handler for session plugin events
-			guiSessionPlugin.ChangeConnectionState	+= new GUISessionPlugin.SessionReortDelegate( OnChangeConnectionState ) ;
+			guiSessionPlugin.ChangeConnectionState	+= new GUISessionPlugin.SessionReportDelegate( OnChangeConnectionState ) ;
 	
 			currentConnectionState	= false ;	
 
@@ -109,7 +109,7 @@ namespace CyreZo
 			GUISessionPlugin.frmConnectivityOptions = null ;
 
 			// Detach the event handler
-			guiSessionPlugin.ChangeConnectionState	-= new GUISessionPlugin.SessionReortDelegate( OnChangeConnectionState ) ;
+			guiSessionPlugin.ChangeConnectionState	-= new GUISessionPlugin.SessionReportDelegate( OnChangeConnectionState ) ;
 			if ( devPlugin != null )
 				((ISwitchableNetwork) devPlugin).NetworkSwitched	-= new StateChangedDelegate( OnNetworkSwitched ) ;
 			

@@ -221,11 +221,11 @@ namespace CyreZo
 				update[3] = true;
 			}
 			
-			if( GUISessionPlugin.currAvgThrouput != this.lblAvgThroughputvalue.Text)
+			if( GUISessionPlugin.currAvgThroughput != this.lblAvgThroughputvalue.Text)
 			{
 
-				DrawString(e, GUISessionPlugin.currAvgThrouput, lblAvgThroughputvalue.Left, lblAvgThroughput.Top);
-				lblAvgThroughputvalue.Text = GUISessionPlugin.currAvgThrouput;
+				DrawString(e, GUISessionPlugin.currAvgThroughput, lblAvgThroughputvalue.Left, lblAvgThroughput.Top);
+				lblAvgThroughputvalue.Text = GUISessionPlugin.currAvgThroughput;
 				update[4] = true;
 			}
 			

@@ -77,7 +77,7 @@ namespace CyreZo
 			InitializeComponent();
             guiSessionPlugin = GUISessionPlugin.Instance();
             imgButtonSessionReport.Enabled = GUISessionPlugin.boolChangeConnectionState;
-            guiSessionPlugin.ChangeConnectionState += new GUISessionPlugin.SessionReortDelegate(this.OnChangeConnectionState);
+            guiSessionPlugin.ChangeConnectionState += new GUISessionPlugin.SessionReportDelegate(this.OnChangeConnectionState);
 
             GUIFuncLib.initImgButton2(imgButtonCurrentmonth);
             GUIFuncLib.initImgButton2(imgButtonPreviousmonth);
@@ -223,41 +223,41 @@ namespace CyreZo
 				if (dgDetails.TableStyles.Count > 0)
 					dgDetails.TableStyles.Clear();
 
-				DataGridTableStyle objTabStyTask = new DataGridTableStyle();
-				objTabStyTask.MappingName = "NetworkProviderDetails";		// DataTable name
-				objTabStyTask.GridLineStyle = DataGridLineStyle.None;
-				objTabStyTask.ColumnHeadersVisible = true;
-				objTabStyTask.RowHeadersVisible = false;
-				objTabStyTask.AllowSorting = false;
-				objTabStyTask.HeaderFont= GUIFuncLib.ActiveSkin.FONTS_DATA;
+				DataGridTableStyle objTableStyle = new DataGridTableStyle();
+				objTableStyle.MappingName = "NetworkProviderDetails";		// DataTable name
+				objTableStyle.GridLineStyle = DataGridLineStyle.None;
+				objTableStyle.ColumnHeadersVisible = true;
+				objTableStyle.RowHeadersVisible = false;
+				objTableStyle.AllowSorting = false;
+				objTableStyle.HeaderFont= GUIFuncLib.ActiveSkin.FONTS_DATA;
                 this.dgDetails.Font = GUIFuncLib.ActiveSkin.FONTS_DATA;
 				// Network Type
-				DataGridLabelColumn colLblNetworkType;
-				colLblNetworkType = new DataGridLabelColumn();
-				colLblNetworkType.MappingName = "Connection Type";					// DataColumn name
-				colLblNetworkType.HeaderText = "Connection" + Environment.NewLine + "Type";		// header label
-				colLblNetworkType.ReadOnly = true;
-				colLblNetworkType.Width = 100;										// column width
-				objTabStyTask.GridColumnStyles.Add(colLblNetworkType);
+				DataGridLabelColumn colLabel;
+				colLabel = new DataGridLabelColumn();
+				colLabel.MappingName = "Connection Type";					// DataColumn name
+				colLabel.HeaderText = "Connection" + Environment.NewLine + "Type";		// header label
+				colLabel.ReadOnly = true;
+				colLabel.Width = 100;										// column width
+				objTableStyle.GridColumnStyles.Add(colLabel);
 
                 // Service Provider
-				colLblNetworkType = new DataGridLabelColumn();
-				colLblNetworkType.MappingName = "Service Provider";					// DataColumn name
-				colLblNetworkType.HeaderText = "Service" + Environment.NewLine + "Provider";		// header label
-				colLblNetworkType.ReadOnly = true;
-				colLblNetworkType.Width = 100;										// column width
-				objTabStyTask.GridColumnStyles.Add(colLblNetworkType);
+				colLabel = new DataGridLabelColumn();
+				colLabel.MappingName = "Service Provider";					// DataColumn name
+				colLabel.HeaderText = "Service" + Environment.NewLine + "Provider";		// header label
+				colLabel.ReadOnly = true;
+				colLabel.Width = 100;										// column width
+				objTableStyle.GridColumnStyles.Add(colLabel);
 
                 // No Of connections
-                colLblNetworkType = new DataGridLabelColumn();
-                colLblNetworkType.MappingName = "Number of Connections";						// DataColumn name
-                colLblNetworkType.HeaderText = "Number of" + Environment.NewLine + "Connections ";			// header label
-				colLblNetworkType.ReadOnly = true;
-                colLblNetworkType.TextBox.Enabled = false;
-                colLblNetworkType.Width = this.dgDetails.Width - 200;												// column width
-                objTabStyTask.GridColumnStyles.Add(colLblNetworkType);
+                colLabel = new DataGridLabelColumn();
+                colLabel.MappingName = "Number of Connections";						// DataColumn name
+                colLabel.HeaderText = "Number of" + Environment.NewLine + "Connections ";			// header label
+				colLabel.ReadOnly = true;
+                colLabel.TextBox.Enabled = false;
+                colLabel.Width = this.dgDetails.Width - 200;												// column width
+                objTableStyle.GridColumnStyles.Add(colLabel);
 					
-				dgDetails.TableStyles.Add(objTabStyTask);
+				dgDetails.TableStyles.Add(objTableStyle);
 			}
 			catch (Exception e)
 			{
@@ -429,7 +429,7 @@ namespace CyreZo
 		protected override void Dispose( bool disposing )
 		{
             GUISessionPlugin.frmUsageReport = null;
-            guiSessionPlugin.ChangeConnectionState -= new GUISessionPlugin.SessionReortDelegate(this.OnChangeConnectionState);
+            guiSessionPlugin.ChangeConnectionState -= new GUISessionPlugin.SessionReportDelegate(this.OnChangeConnectionState);
 			
 			if( disposing )
 			{
@@ -1163,7 +1163,7 @@ namespace CyreZo
 				GUIFuncLib.ActiveBugsHandler.Log(ex, "CyreZo");
 			}
 		}
-		public void RefershSMSReport()
+		public void RefreshSMSReport()
 		{
 			bool logOnOff = false;	
 			try

@@ -40,7 +40,7 @@ namespace CyreZo
                 GUISessionPlugin.currSignalStrength = signalStrength;
                 GUISessionPlugin.currObtainedIPaddress = ipAddress;
                 GUISessionPlugin.currDataTransfer = getDataVolumeInUnit(sentKB + recdKB);
-                GUISessionPlugin.currAvgThrouput = getDataVolumeInUnit((sentKB + recdKB) / Math.Max(1L, GUISessionPlugin.currConnectionDurationInSec)) + "/s";
+                GUISessionPlugin.currAvgThroughput = getDataVolumeInUnit((sentKB + recdKB) / Math.Max(1L, GUISessionPlugin.currConnectionDurationInSec)) + "/s";
                 GUISessionPlugin.currConnectionDuration = getConnectionDuration((int)GUISessionPlugin.currConnectionDurationInSec);
 
                 this.objSessionData.TypeOfNetwork = GUISessionPlugin.intNetworktype;

@@ -28,8 +28,8 @@ namespace CyreZo
     {
         #region delegates
 
-        public delegate void SessionReortDelegate(bool stateOfConnection);
-        public event SessionReortDelegate ChangeConnectionState;
+        public delegate void SessionReportDelegate(bool stateOfConnection);
+        public event SessionReportDelegate ChangeConnectionState;
 
         #endregion
 
@@ -70,7 +70,7 @@ namespace CyreZo
         public static string currNetworkName;
         public static string currDeviceName;
         public static string currDriverName;
-        public static string currAvgThrouput;
+        public static string currAvgThroughput;
         public static string currDataTransfer;
         public static string currConnectionDuration;
         public static string currObtainedIPaddress;
@@ -102,7 +102,7 @@ namespace CyreZo
             {
                 dataHelper = GUISessionDataHelper.Instance;
                 objSMSManager = new SMSManager();
-                initSMSValuses();
+                initSMSValues();
                 captionConnecting = ActiveLang.getString(Common.Disconnect);
             }
             catch (Exception ex)
@@ -342,7 +342,7 @@ namespace CyreZo
                             CurrentRecdSMS = (Convert.ToInt32(CurrentRecdSMS) + (int)argument1).ToString();
                             this.fillSMSSessionData(1, (int)argument1);
                             if (frmUsageReport != null)
-                                frmUsageReport.RefershSMSReport();
+                                frmUsageReport.RefreshSMSReport();
                             if (frmConnectivityOptions != null)
                                 frmConnectivityOptions.RefreshSMS();
                         }
@@ -351,7 +351,7 @@ namespace CyreZo
                             CurrentSentSMS = (Convert.ToInt32(CurrentSentSMS) + (int)argument1).ToString();
                             this.fillSMSSessionData(2, (int)argument1);
                             if (frmUsageReport != null)
-                                frmUsageReport.RefershSMSReport();
+                                frmUsageReport.RefreshSMSReport();
                         }
                         else if (code == 50409)
                         {
@@ -770,7 +770,7 @@ namespace CyreZo
                 ActiveBugsHandler.Log(ex, "CyreZo");
             }
         }
-        private void initSMSValuses()
+        private void initSMSValues()
         {
             try
             {
@@ -927,12 +927,12 @@ namespace CyreZo
 
     public class NetworkColor
     {
-        public static Color GetNetworkColor(int newworktype)
+        public static Color GetNetworkColor(int networkType)
         {
             Color clr = Color.Empty;
             try
             {
-                switch (newworktype)
+                switch (networkType)
                 {
                     case 1:
                         {
