@@ -110,41 +110,32 @@ namespace CyreZo
 
 		private void InitSessionDetails()
 		{
-			string text = "";
 			try
 			{
-				text = "You are Currently connected via ";
-				this.lblNetworkName.Text = text;
+				this.lblNetworkName.Text = "You are Currently connected via ";
 				this.lblNetworkValue.Left = this.lblNetworkName.Left + this.lblNetworkName.Size.Width;
 				
-				text = "You are Connected using the ";
-				this.lblProfileName.Text = text;
+				this.lblProfileName.Text = "You are Connected using the ";
 				this.lblProfileValue.Left = this.lblProfileName.Left + this.lblProfileName.Size.Width;
 				this.lblProfilesuffix.Left = this.lblProfileValue.Left + this.lblProfileValue.Size.Width;
 
 
-				text = "You are Currently using the ";
-				this.lblDeviceName.Text = text;
+				this.lblDeviceName.Text = "You are Currently using the ";
 				this.lblDeviceValue.Left = this.lblDeviceName.Left + this.lblDeviceName.Size.Width;
 			
-				text = "The Device Driver currently being used is ";
-				this.lblDriverName.Text = text;
+				this.lblDriverName.Text = "The Device Driver currently being used is ";
 				this.lblDriverValue.Left = this.lblDriverName.Left + this.lblDriverName.Size.Width;
 								
-				text = "The average throughput during the current session is ";
-				this.lblAvgThroughput.Text = text;
+				this.lblAvgThroughput.Text = "The average throughput during the current session is ";
 				this.lblAvgThroughputvalue.Left = this.lblAvgThroughput.Left + this.lblAvgThroughput.Size.Width;
 			
-				text = "Total Data transfered during this session is ";
-				this.lblDataTransfer.Text = text;
+				this.lblDataTransfer.Text = "Total Data transfered during this session is ";
 				this.lblDatatransferValue.Left = this.lblDataTransfer.Left + this.lblDataTransfer.Size.Width;
 											
-				text = "You have been connected for ";
-				this.lblConnectionDuration.Text = text;
+				this.lblConnectionDuration.Text = "You have been connected for ";
 				this.lblDurationValue.Left = this.lblConnectionDuration.Left + this.lblConnectionDuration.Size.Width;
 			
-				text = "Your Current IP Address ";
-				this.lblObtainedIPaddress.Text = text;
+				this.lblObtainedIPaddress.Text = "Your Current IP Address ";
 				this.lblIPvalue.Left = this.lblObtainedIPaddress.Left + this.lblObtainedIPaddress.Size.Width;
 
 				this.lblRepairMessage.Text = "";
@@ -258,9 +249,8 @@ namespace CyreZo
 
 		private void DrawString(PaintEventArgs e, string str, int x, int y, Color color)
 		{	
-			Font f = lblAvgThroughput.Font;
 			Brush b = new SolidBrush(color); 
-			e.Graphics.DrawString(str, f, b, x, y);
+			e.Graphics.DrawString(str, lblAvgThroughput.Font, b, x, y);
 			Pen p = new Pen(GUIFuncLib.ActiveSkin.COLORS_FILL_PANEL_HEADER_BACKGROUND, 1);
 			e.Graphics.DrawLine(p, 10, y + 25, this.Width - 25, y + 25);		
 			b.Dispose();

@@ -198,7 +198,6 @@ namespace CyreZo
 		}
 		private void initServiceProviderGrid()
 		{
-			bool logOnOff = false;
 			try
 			{
 
@@ -267,12 +266,9 @@ namespace CyreZo
 		private void ExportUsageDataToCsvFile()
 		{
 			string fileName = "";
-			int i = 0, index = 0;
-			int usage;
 			System.IO.StreamWriter writer = null;
 			try
 			{
-				i = index = 0;
 				Environment.SpecialFolder folder = Environment.SpecialFolder.DesktopDirectory;
 
 				System.IO.DirectoryInfo dirInfo = new System.IO.DirectoryInfo(Environment.GetFolderPath(folder));
@@ -340,10 +336,10 @@ namespace CyreZo
 							flag = true;
 							
 							if (drv["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.KB))
-								volMonth = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(drv["tottraffic"]) / 1024), 2).ToString()
+								volMonth = Decimal.Round(Convert.ToDecimal(drv["tottraffic"]) / 1024, 2).ToString()
 									+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
 							else if (drv["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.Bytes))
-								volMonth = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(drv["tottraffic"]) / (1024 * 1024)), 2).ToString()
+								volMonth = Decimal.Round(Convert.ToDecimal(drv["tottraffic"]) / (1024 * 1024), 2).ToString()
 									+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
 							else
 								volMonth = drv["tottraffic"].ToString() + " " + drv["volunit"].ToString();
@@ -1085,24 +1081,24 @@ namespace CyreZo
 					{
 						if (networkType == "LAN" || networkType == "WLAN")//Bugzilla Bug# 1140
 						{
-							label = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), 2).ToString()
+							label = Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / 1024, 2).ToString()
 							+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
-							nValue = (float)Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), 2);
+							nValue = (float)Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / 1024, 2);
                             if (nValue < 0) //Bugzilla Id:2126 
                                 nValue = -1 * nValue;
 						}
 						else
 						{
 							label = guiSessionPlugin.getDataVolumeInUnit(Convert.ToDecimal(dr["tottraffic"]), out nValue);
-							nValue = (float)Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), 2);
+							nValue = (float)Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / 1024, 2);
 						}
                
 					}
 					else if (dr["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.Bytes))
 					{
-						label = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024)), 2).ToString()
+						label = Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024), 2).ToString()
 							+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
-						nValue = (float)Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024)), 2);
+						nValue = (float)Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024), 2);
 
 					}
 					else
@@ -1142,14 +1138,14 @@ namespace CyreZo
 					string label = "";
 					if (dr["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.KB))
 					{
-						label = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / 1024), 2).ToString()
+						label = Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / 1024, 2).ToString()
 							+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
 					}
 					else if (dr["volunit"].ToString() == GUIFuncLib.ActiveLang.getString(Common.Bytes))
 					{
-						label = Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024)), 2).ToString()
+						label = Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024), 2).ToString()
 							+ " " + GUIFuncLib.ActiveLang.getString(Common.MB);
-						nValue = (float)Decimal.Round(Convert.ToDecimal(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024)), 2);
+						nValue = (float)Decimal.Round(Convert.ToDecimal(dr["tottraffic"]) / (1024 * 1024), 2);
 
 					}
 					else

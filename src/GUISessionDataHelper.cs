@@ -184,7 +184,6 @@ namespace CyreZo
         public long InsertSessionLogs(string sqlQuery)
         {
             long retVal = 0;
-            int count;
             OleDbTransaction transaction = null;
 
             try
@@ -196,7 +195,7 @@ namespace CyreZo
 
                 OleDbCommand oleDbCommand = new OleDbCommand(sqlQuery, oleDbConnection, transaction);
                 oleDbCommand.CommandType = CommandType.Text;
-                count = oleDbCommand.ExecuteNonQuery();
+                oleDbCommand.ExecuteNonQuery();
 
                 transaction.Commit();
                 transaction = null;
@@ -352,7 +351,6 @@ namespace CyreZo
         {
             string sqlQuery;
             object result;
-            OleDbTransaction transaction = null;
             OleDbCommand oleDbCommand = null;
 
             try
@@ -519,7 +517,6 @@ namespace CyreZo
         {
             string sqlQuery;
             object result;
-            OleDbTransaction transaction = null;
             OleDbCommand oleDbCommand = null;
 
             try

@@ -320,7 +320,7 @@ namespace CyreZo
                         if (argument1 != null)
                         {
                             WLANnetworks = (Network[])argument1;
-                            CurrentAccessPoints = ((Array)argument1).Length;
+                            CurrentAccessPoints = WLANnetworks.Length;
                             if (frmConnectivityOptions != null)
                                 frmConnectivityOptions.RefreshAP();
                         }
@@ -454,14 +454,13 @@ namespace CyreZo
                 else if (connectionDuration >= 60 && connectionDuration < 3600)
                 {
                     strConDuration = (connectionDuration / 60) + ":" + System.Convert.ToString((connectionDuration % 60)).PadLeft(2, '0');
-                    strConDuration = strConDuration.ToString() + " " + ActiveLang.getString(Common.Minute);
+                    strConDuration = strConDuration + " " + ActiveLang.getString(Common.Minute);
                 }
                 else if (connectionDuration >= 3600)
                 {
-                    int intRemainderSec = 0;
-                    intRemainderSec = connectionDuration % 3600;
+                    int intRemainderSec = connectionDuration % 3600;
                     strConDuration = (connectionDuration / 3600) + ":" + System.Convert.ToString((intRemainderSec / 60)).PadLeft(2, '0') + ":" + System.Convert.ToString((intRemainderSec % 60)).PadLeft(2, '0');
-                    strConDuration = strConDuration.ToString() + " " + ActiveLang.getString(Common.Hour);
+                    strConDuration = strConDuration + " " + ActiveLang.getString(Common.Hour);
                 }
             }
             catch (Exception ex)
@@ -816,7 +815,6 @@ namespace CyreZo
 
                 if (!File.Exists(file)) return;
                 DataSet dsMessages = new DataSet();
-                string sentMessageCount = GUISessionPlugin.CurrentSentSMS;
                 dsMessages.ReadXml(this.objSMSManager.GetMessagesXML());
 
                 if (dsMessages.Tables.Count > 0)
