@@ -8,12 +8,12 @@ using Xunit;
 namespace CyreZo.Tests
 {
     /// <summary>
-    /// One test a job of ../shared/JOBS.md, driven the way the host drives the plug-in.
+    /// One test a feature of the plug-in, driven the way the host drives it.
     /// </summary>
-    public class JobTests
+    public class FeatureTests
     {
         [Fact]
-        public void Job01_LoadingSubscribesToEveryHostEventAndAcceptsAct200()
+        public void LoadingSubscribesToEveryHostEventAndAcceptsAct200()
         {
             Plugin.Run(delegate
             {
@@ -32,7 +32,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job02_ToolbarButtonFollowsTheConnectionAndOpensTheSessionReport()
+        public void ToolbarButtonFollowsTheConnectionAndOpensTheSessionReport()
         {
             Plugin.Run(delegate
             {
@@ -48,7 +48,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job03_SessionReportShowsTheCurrentConnectionAndRedrawsOnUpdates()
+        public void SessionReportShowsTheCurrentConnectionAndRedrawsOnUpdates()
         {
             Plugin.Run(delegate
             {
@@ -78,7 +78,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job04_OneSessionIsLoggedWithWhatTheHostSent()
+        public void OneSessionIsLoggedWithWhatTheHostSent()
         {
             Plugin.Run(delegate
             {
@@ -109,7 +109,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job05_UsageReportShowsABarAndColouredGridRowsPerNetworkFamily()
+        public void UsageReportShowsABarAndColouredGridRowsPerNetworkFamily()
         {
             Plugin.Run(delegate
             {
@@ -139,7 +139,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job06_ExportWritesTheUsedNetworksToTheDesktop()
+        public void ExportWritesTheUsedNetworksToTheDesktop()
         {
             Plugin.Run(delegate
             {
@@ -166,7 +166,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job07_SmsEventsMoveTheCountersAndAreLogged()
+        public void SmsEventsMoveTheCountersAndAreLogged()
         {
             Plugin.Run(delegate
             {
@@ -194,7 +194,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job08_ConnectivityOptionsShowsTheNetworksAndRefreshesLive()
+        public void ConnectivityOptionsShowsTheNetworksAndRefreshesLive()
         {
             Plugin.Run(delegate
             {
@@ -225,7 +225,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job09_ConnectsWithTheDefaultProfileOrAsksForOne()
+        public void ConnectsWithTheDefaultProfileOrAsksForOne()
         {
             Plugin.Run(delegate
             {
@@ -257,7 +257,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job10_ToolButtonsAskTheHostForTheirTools()
+        public void ToolButtonsAskTheHostForTheirTools()
         {
             Plugin.Run(delegate
             {
@@ -273,7 +273,7 @@ namespace CyreZo.Tests
         }
 
         [Fact]
-        public void Job11_Act200OpensTheScreensAndFollowsTheLanState()
+        public void Act200OpensTheScreensAndFollowsTheLanState()
         {
             Plugin.Run(delegate
             {
