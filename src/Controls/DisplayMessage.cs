@@ -35,8 +35,9 @@ namespace CyreZo
                 Icon systemIcon = icon == MessageBoxIcon.Information ? SystemIcons.Information
                     : icon == MessageBoxIcon.Error ? SystemIcons.Error
                     : icon == MessageBoxIcon.Warning ? SystemIcons.Warning : SystemIcons.Question;
-                PictureBox picture = new PictureBox { Image = systemIcon.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) };
-                picture.Disposed += delegate { picture.Image.Dispose(); };
+                Bitmap iconImage = systemIcon.ToBitmap();
+                PictureBox picture = new PictureBox { Image = iconImage, Bounds = new Rectangle(12, 12, 32, 32) };
+                picture.Disposed += delegate { iconImage.Dispose(); };
                 Controls.Add(picture);
             }
             messageLabel.Bounds = new Rectangle(56, 12, 332, 70);
