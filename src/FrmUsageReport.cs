@@ -300,8 +300,6 @@ namespace CyreZo
 
 				writer.WriteLine("All used Networks,");
 				getDataString(currentDataView, previousDataView, yeartoDataView, writer);				
-				
-				writer.Close();
 			}
 			catch (Exception e)
 			{
